@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Father : MonoBehaviour
+{
+    public bool playerisDead, hider;
+}
