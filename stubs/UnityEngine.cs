@@ -67,5 +67,5 @@ public static class Engine
         foreach (var w in waiting.Where(w => w.at <= time).ToList()) { waiting.Remove(w); Run(w.routine); }
     }
     static void Call(MonoBehaviour b, string name) => b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(b, null);
-    public static void Clear() { scene.Clear(); waiting.Clear(); }
+    public static void Clear() { scene.Clear(); waiting.Clear(); started.Clear(); }
 }
