@@ -78,10 +78,10 @@ public class Barrel : MonoBehaviour
         playerRay.transform.position = playerOldPos;
         hide = false;
         playerRay.hide = hide;
-        // Cleared before the 0.5 second wait. Movement comes back only after the wait.
-        enter = false;
+        // Movement comes back only after the 0.5 second wait; a new entry only after that.
         yield return new WaitForSeconds(0.5f);
         PlayerController.enabled = true;
         FindObjectOfType<Father>().hider = false;
+        enter = false;
     }
 }

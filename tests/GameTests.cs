@@ -29,10 +29,10 @@ public class GameTests
         Frames(2, "nohide");
         Assert.True(player.hide);
         Frames(2);
-        Assert.False(player.hide || barrel.hide || barrel.enter || barrel.Wcamera.activeSelf || controller.enabled);
+        Assert.False(player.hide || barrel.hide || barrel.Wcamera.activeSelf || controller.enabled);
         Assert.True(mainCam.enabled && barrel.meshRenderers.activeSelf && father.hider && player.transform.position.Z == 0);
-        Frames(6);
-        Assert.True(controller.enabled && !father.hider);
+        Frames(6, "hide");
+        Assert.True(controller.enabled && !father.hider && !player.hide && !barrel.enter);
     }
 
     [Fact]
