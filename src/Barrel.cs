@@ -31,17 +31,17 @@ public class Barrel : MonoBehaviour
                  // Set before the coroutine's 0.2 second wait so that extra presses during the
                  // wait do not start a second entry.
                  enter = true;
-                StartCoroutine(PLAYER_ENTER_WARDROBE());
+                StartCoroutine(PLAYER_ENTER_BARREL());
                 PlayerController.enabled = false;
             }
         }
       
         if (hide&&CnControls.CnInputManager.GetButtonDown("nohide"))
         {
-            StartCoroutine(PLAYER_EXIT_WARDROBE());
+            StartCoroutine(PLAYER_EXIT_BARREL());
         }
     }
-    IEnumerator PLAYER_ENTER_WARDROBE()
+    IEnumerator PLAYER_ENTER_BARREL()
     {
         yield return new WaitForSeconds(0.2f);
         AudioManager.Instance.StartCoroutine(AudioManager.Instance.PlaySound(AudioManager.Instance.swoosh, 1));
@@ -65,7 +65,7 @@ public class Barrel : MonoBehaviour
         hide = true;
         playerRay.hide = hide;
     }
-    IEnumerator PLAYER_EXIT_WARDROBE()
+    IEnumerator PLAYER_EXIT_BARREL()
     {
 
         
