@@ -61,7 +61,7 @@ public class Barrel : MonoBehaviour
         mainCam.GetComponent<Camera>().enabled = false;
         // The exit coroutine puts the player back at this position.
         playerOldPos = playerRay.transform.position;
-        playerRay.transform.position = enterPoint.transform.position;
+        playerRay.transform.position = enterPoint.position;
         hide = true;
         playerRay.hide = hide;
     }
